@@ -1,0 +1,151 @@
+// Stand-in for the Unity engine's player loop: levels built by the builder the host registered,
+// Awake, Start, FixedUpdate, Update, OnGUI and due Invokes, one step of 0.02 s at a time.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class PlayerLoop
+    {
+        public const float StepSeconds = 0.02f;
+
+        internal static readonly List<GameObject> Objects = new List<GameObject>();
+        static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
+        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static bool loading;
+        internal static int pendingLevel = -1;
+        internal static bool quitRequested;
+
+        /// <summary>Set by Application.Quit: the host ends the run.</summary>
+        public static bool QuitRequested { get { return quitRequested; } }
+
+        /// <summary>The host registers how each level's scene is built.</summary>
+        public static void RegisterLevel(int level, Action build)
+        {
+            levels[level] = build;
+        }
+
+        /// <summary>Drops the old scene's objects, builds the level, then wakes its active objects.</summary>
+        public static void LoadLevel(int level)
+        {
+            pendingLevel = -1;
+            foreach (GameObject go in Objects.ToArray()) Object.Destroy(go);
+            Objects.Clear();
+            Application.loadedLevel = level;
+            loading = true;
+            try { levels[level](); }
+            finally { loading = false; }
+            for (int i = 0; i < Objects.Count; i++)
+            {
+                if (Objects[i].activeInHierarchy) Wake(Objects[i]);
+            }
+        }
+
+        internal static void Register(GameObject go)
+        {
+            Objects.Add(go);
+        }
+
+        internal static void Wake(GameObject go)
+        {
+            if (loading) return;
+            foreach (Component c in go.components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb == null || mb.awoken) continue;
+                mb.awoken = true;
+                Call(mb, "Awake", null);
+            }
+            foreach (Transform child in go.transform)
+            {
+                if (child.gameObject.activeSelf) Wake(child.gameObject);
+            }
+        }
+
+        static bool Runs(MonoBehaviour mb)
+        {
+            return mb.awoken && mb.enabled && mb != null && mb.gameObject.activeInHierarchy;
+        }
+
+        /// <summary>One step of game time: Start where due, FixedUpdate, Update, OnGUI, due Invokes.</summary>
+        public static void Step()
+        {
+            Time.realtimeSinceStartup += StepSeconds;
+            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+            foreach (GameObject go in Objects.ToArray())
+            {
+                foreach (Component c in go.components)
+                {
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (mb != null) scripts.Add(mb);
+                }
+            }
+            foreach (MonoBehaviour mb in scripts)
+            {
+                if (Runs(mb) && !mb.started)
+                {
+                    mb.started = true;
+                    Call(mb, "Start", null);
+                }
+            }
+            foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+            {
+                if (message == "OnGUI") GUI.drawn.Clear();
+                foreach (MonoBehaviour mb in scripts)
+                {
+                    if (Runs(mb) && mb.started) Call(mb, message, null);
+                }
+            }
+            foreach (MonoBehaviour mb in scripts)
+            {
+                if (mb == null || !mb.gameObject.activeInHierarchy) continue;
+                foreach (KeyValuePair<string, float> due in mb.invokes.ToArray())
+                {
+                    if (due.Value > Time.realtimeSinceStartup + StepSeconds / 2) continue;
+                    mb.invokes.Remove(due);
+                    Call(mb, due.Key, null);
+                }
+            }
+            Input.EndStep();
+            if (pendingLevel >= 0) LoadLevel(pendingLevel);
+        }
+
+        /// <summary>Sends a message to every script of the scene, as the engine does on pause.</summary>
+        public static void Broadcast(string methodName, object value)
+        {
+            foreach (GameObject go in Objects.ToArray())
+            {
+                if (go.activeInHierarchy) go.SendMessage(methodName, value);
+            }
+        }
+
+        /// <summary>Calls a script's method by name; an exception is logged, as the engine logs it, and play goes on.</summary>
+        internal static void Call(Component target, string methodName, object value)
+        {
+            Type type = target.GetType();
+            string key = type.FullName + "." + methodName;
+            MethodInfo method;
+            if (!methods.TryGetValue(key, out method))
+            {
+                for (Type t = type; t != null && method == null; t = t.BaseType)
+                {
+                    foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (m.Name == methodName && m.GetParameters().Length <= 1) { method = m; break; }
+                    }
+                }
+                methods[key] = method;
+            }
+            if (method == null) return;
+            try
+            {
+                method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value });
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
+        }
+    }
+}
