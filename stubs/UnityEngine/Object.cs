@@ -116,6 +116,8 @@ namespace UnityEngine
             T c = new T();
             c.gameObject = this;
             components.Add(c);
+            MonoBehaviour script = c as MonoBehaviour;
+            if (script != null) PlayerLoop.Register(script);
             if (activeInHierarchy) PlayerLoop.Wake(this);
             return c;
         }

@@ -11,11 +11,15 @@ namespace UnityEngine
         public const float StepSeconds = 0.02f;
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();
+        static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
         static bool loading;
         internal static int pendingLevel = -1;
         internal static bool quitRequested;
+
+        /// <summary>Every object of the scene now loaded, active or not, in creation order.</summary>
+        public static IList<GameObject> SceneObjects { get { return Objects.AsReadOnly(); } }
 
         /// <summary>Set by Application.Quit: the host ends the run.</summary>
         public static bool QuitRequested { get { return quitRequested; } }
@@ -32,6 +36,7 @@ namespace UnityEngine
             pendingLevel = -1;
             foreach (GameObject go in Objects.ToArray()) Object.Destroy(go);
             Objects.Clear();
+            scripts.Clear();
             Application.loadedLevel = level;
             loading = true;
             try { levels[level](); }
@@ -45,6 +50,11 @@ namespace UnityEngine
         internal static void Register(GameObject go)
         {
             Objects.Add(go);
+        }
+
+        internal static void Register(MonoBehaviour script)
+        {
+            scripts.Add(script);
         }
 
         internal static void Wake(GameObject go)
@@ -72,18 +82,10 @@ namespace UnityEngine
         public static void Step()
         {
             Time.realtimeSinceStartup += StepSeconds;
-            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-            foreach (GameObject go in Objects.ToArray())
+            MonoBehaviour[] now = scripts.ToArray();
+            foreach (MonoBehaviour mb in now)
             {
-                foreach (Component c in go.components)
-                {
-                    MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null) scripts.Add(mb);
-                }
-            }
-            foreach (MonoBehaviour mb in scripts)
-            {
-                if (Runs(mb) && !mb.started)
+                if (!mb.started && Runs(mb))
                 {
                     mb.started = true;
                     Call(mb, "Start", null);
@@ -92,14 +94,14 @@ namespace UnityEngine
             foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
             {
                 if (message == "OnGUI") GUI.drawn.Clear();
-                foreach (MonoBehaviour mb in scripts)
+                foreach (MonoBehaviour mb in now)
                 {
-                    if (Runs(mb) && mb.started) Call(mb, message, null);
+                    if (mb.started && Find(mb.GetType(), message) != null && Runs(mb)) Call(mb, message, null);
                 }
             }
-            foreach (MonoBehaviour mb in scripts)
+            foreach (MonoBehaviour mb in now)
             {
-                if (mb == null || !mb.gameObject.activeInHierarchy) continue;
+                if (mb.invokes.Count == 0 || mb == null || !mb.gameObject.activeInHierarchy) continue;
                 foreach (KeyValuePair<string, float> due in mb.invokes.ToArray())
                 {
                     if (due.Value > Time.realtimeSinceStartup + StepSeconds / 2) continue;
@@ -120,13 +122,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls a script's method by name; an exception is logged, as the engine logs it, and play goes on.</summary>
-        internal static void Call(Component target, string methodName, object value)
+        static MethodInfo Find(Type type, string methodName)
         {
-            Type type = target.GetType();
-            string key = type.FullName + "." + methodName;
+            Dictionary<string, MethodInfo> byName;
+            if (!methods.TryGetValue(type, out byName)) methods[type] = byName = new Dictionary<string, MethodInfo>();
             MethodInfo method;
-            if (!methods.TryGetValue(key, out method))
+            if (!byName.TryGetValue(methodName, out method))
             {
                 for (Type t = type; t != null && method == null; t = t.BaseType)
                 {
@@ -135,8 +136,15 @@ namespace UnityEngine
                         if (m.Name == methodName && m.GetParameters().Length <= 1) { method = m; break; }
                     }
                 }
-                methods[key] = method;
+                byName[methodName] = method;
             }
+            return method;
+        }
+
+        /// <summary>Calls a script's method by name; an exception is logged, as the engine logs it, and play goes on.</summary>
+        internal static void Call(Component target, string methodName, object value)
+        {
+            MethodInfo method = Find(target.GetType(), methodName);
             if (method == null) return;
             try
             {

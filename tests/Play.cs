@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A run of the host as a player has it: a new process (fresh statics) on a save folder, the
+/// commands of the README, and the labels the screen shows.
+/// </summary>
+class Play
+{
+    public readonly Session Session;
+    public readonly string Data;
+    public readonly List<string> Errors = new List<string>();
+
+    /// <summary>Starts the host on a new save folder (or an earlier run's) and presses play.</summary>
+    public Play(string data = null, bool chests = false, string lang = null, string size = "480x320")
+    {
+        string fresh = Fresh.Start();
+        Data = data ?? fresh;
+        if (!chests && data == null)
+        {
+            // No treasure chest may come by chance, so every kill pays a known amount.
+            Application.persistentDataPath = Data;
+            PlayerPrefs.SetFloat("Talant_10_number", 0);
+            PlayerPrefs.Save();
+        }
+        Session = new Session(Data, size, lang);
+        Application.RegisterLogCallback((condition, stack, type) => Errors.Add(condition + "\n" + stack));
+        Do("press play");
+    }
+
+    public string Do(string command)
+    {
+        return Session.Execute(command);
+    }
+
+    public string Label(string name)
+    {
+        return Session.Label(name);
+    }
+
+    /// <summary>Taps until the enemy on screen dies, then waits for the coins and the next enemy.</summary>
+    public void Kill()
+    {
+        Enemy enemy = Control.Enemy.GetComponent<Enemy>();
+        for (int i = 0; i < 10000 && (double)enemy.CurrentHP > 0; i++) Do("tap");
+        Do("wait 2");
+    }
+
+    /// <summary>The OS closes the app, and a new process starts on the same save folder.</summary>
+    public Play Restart()
+    {
+        Do("quit");
+        NoErrors();
+        return new Play(Data);
+    }
+
+    public void NoErrors()
+    {
+        Assert.Empty(Errors);
+    }
+}

@@ -1,0 +1,48 @@
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void TappingKillsTheEnemyPaysItsGoldAndBringsTheNext()
+    {
+        Play play = new Play();
+        Assert.Equal("10 HP", play.Label("Text_EnemyHp"));
+        Assert.Equal("0 / 10", play.Label("NeedKill"));
+
+        play.Do("tap 4");
+        Assert.Equal("6 HP", play.Label("Text_EnemyHp"));
+        play.Kill();
+
+        Assert.Equal("1", play.Label("Text_Gold"));
+        Assert.Equal("1 / 10", play.Label("NeedKill"));
+        Assert.Equal("10 HP", play.Label("Text_EnemyHp"));
+        Assert.Equal(1, (int)Game_Statistic.MonsterKills);
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void ProgressSavedByOneRunIsRestoredByTheNext()
+    {
+        Play play = new Play();
+        for (int i = 0; i < 3; i++) play.Kill();
+        play.Do("wait 3");
+
+        play = play.Restart();
+        Assert.Equal("3", play.Label("Text_Gold"));
+        Assert.Equal("3 / 10", play.Label("NeedKill"));
+        Assert.Equal("1 lvl.", play.Label("LevelLocation"));
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void ACommandForNoButtonOrAnOffButtonChangesNothing()
+    {
+        Play play = new Play();
+        Assert.Contains("no button named nothing", play.Do("press nothing"));
+        Assert.Contains("not shown now", play.Do("press skill1"));
+        play.Do("press Tab_2");
+        Assert.Contains("collider is off", play.Do("press skill1"));
+        Assert.Contains("not shown now", play.Do("press buy2"));
+        Assert.Equal("0", play.Label("Text_Gold"));
+    }
+}
