@@ -130,7 +130,7 @@ public class Units : MonoBehaviour {
         ParticleCamera = GameObject.FindGameObjectWithTag("CameraParticle").camera;
         GS = Game_Statistic.Camera.GetComponent<Game_Statistic>();
         CTR = Game_Statistic.Camera.GetComponent<Control>();
-        BlessPercent = 1;
+        BlessPercent = 0;
         // Whether this unit's skill was bought is read before the rest of the saved state, because
         // the skill button is restored right below.
         BuySkill = ObscuredPrefs.GetBool("BuySkill_" + Number, false);

@@ -14,17 +14,19 @@ class Play
     public readonly List<string> Errors = new List<string>();
 
     /// <summary>Starts the host on a new save folder (or an earlier run's) and presses play.</summary>
-    public Play(string data = null, bool chests = false, string lang = null, string size = "480x320")
+    /// <summary>A save may be given as "Key=value;Key=value", written before the start as an earlier run would have.</summary>
+    public Play(string data = null, string save = "", bool chests = false, string lang = null, string size = "480x320")
     {
         string fresh = Fresh.Start();
         Data = data ?? fresh;
-        if (!chests && data == null)
+        Application.persistentDataPath = Data;
+        // No treasure chest may come by chance unless asked for, so every kill pays a known amount.
+        if (!chests && data == null) save = "Talant_10_number=0;" + save;
+        foreach (string pair in save.Split(';', StringSplitOptions.RemoveEmptyEntries))
         {
-            // No treasure chest may come by chance, so every kill pays a known amount.
-            Application.persistentDataPath = Data;
-            PlayerPrefs.SetFloat("Talant_10_number", 0);
-            PlayerPrefs.Save();
+            PlayerPrefs.SetString(pair.Split('=')[0], pair.Split('=')[1]);
         }
+        PlayerPrefs.Save();
         Session = new Session(Data, size, lang);
         Application.RegisterLogCallback((condition, stack, type) => Errors.Add(condition + "\n" + stack));
         Do("press play");

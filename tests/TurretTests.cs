@@ -1,0 +1,118 @@
+using UnityEngine;
+using Xunit;
+
+public class TurretTests
+{
+    static Units Unit(int n)
+    {
+        return Scenes.Find("Unit_" + n).GetComponent<Units>();
+    }
+
+    [Fact]
+    public void BuyingTurretsTakesTheirPriceAndRaisesLevelPriceAndDamage()
+    {
+        Play play = new Play();
+        while ((double)Game_Statistic.Gold < 5) play.Kill();
+        double gold = Game_Statistic.Gold;
+        play.Do("press buy1");
+        Assert.Equal(gold - 5, (double)Game_Statistic.Gold);
+        Assert.Equal("Lvl. 1", play.Label("TextUnitLevel_1"));
+        Assert.Equal("6", play.Label("Text_Cost_1"));
+        Assert.Equal("click damage: 2", play.Label("Text_Damage_Click"));
+
+        while ((double)Game_Statistic.Gold < 50) play.Kill();
+        gold = Game_Statistic.Gold;
+        play.Do("press buy2");
+        Assert.Equal(gold - 50, (double)Game_Statistic.Gold);
+        Assert.Equal("54", play.Label("Text_Cost_2"));
+        Assert.Equal("Dps: 5", play.Label("TextUnit_Dps_2"));
+        Assert.Equal("Dps: 5", play.Label("Text_Dps"));
+
+        // Short of gold, a press changes nothing.
+        gold = Game_Statistic.Gold;
+        play.Do("press buy2");
+        Assert.Equal(gold, (double)Game_Statistic.Gold);
+        Assert.Equal("Lvl. 1", play.Label("TextUnitLevel_2"));
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void AHoldBuysOnEveryStepAndADragCancelsIt()
+    {
+        Play play = new Play(save: "Gold=1000");
+        play.Do("drag buy1");
+        play.Do("wait 1");
+        Assert.Equal(0, (int)Unit(1).Level);
+        play.Do("hold buy1 0.7");
+        int held = Unit(1).Level;
+        Assert.True(held >= 5, "levels bought by the hold: " + held);
+        Assert.Equal("Lvl. " + held, play.Label("TextUnitLevel_1"));
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void TheNextTurretShowsOnceGoldReachesThisOnesBasePriceAndStaysShown()
+    {
+        Play play = new Play();
+        Assert.False(Scenes.Find("Unit_2").activeSelf);
+        while ((double)Game_Statistic.Gold < 5) play.Kill();
+        play.Do("wait 1");
+        Assert.True(Scenes.Find("Unit_2").activeSelf);
+        Assert.False(Scenes.Find("Unit_3").activeSelf);
+        while ((double)Game_Statistic.Gold < 50) play.Kill();
+        play.Do("wait 1");
+        Assert.True(Scenes.Find("Unit_3").activeSelf);
+        Assert.False(Scenes.Find("Unit_4").activeSelf);
+
+        play.Do("press buy2");
+        play.Do("wait 3");
+        play = play.Restart();
+        Assert.True(Scenes.Find("Unit_3").activeSelf);
+        Assert.False(Scenes.Find("Unit_4").activeSelf);
+    }
+
+    [Fact]
+    public void EveryTwentyFifthLevelFromTwoHundredMultipliesDamageByFour()
+    {
+        Play play = new Play(save: "Gold=1e15;hide_2=0;Level_Unit_2=199");
+        Assert.Equal(5.0 * 199, (double)Unit(2).TotalUnitDps);
+        play.Do("press unit2");
+        Assert.Equal("4x", play.Label("DPS_Restart_X_Numberm"));
+        Assert.Equal("damage at 200 level", play.Label("DPS_Restart_Level_Number"));
+        play.Do("press close_Panel_Info_Unit");
+
+        play.Do("press buy2");
+        Assert.Equal(5.0 * 200 * 4, (double)Unit(2).TotalUnitDps);
+        play.Do("press unit2");
+        Assert.Equal("damage at 225 level", play.Label("DPS_Restart_Level_Number"));
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void TheInfoPanelSellsUpgradesTheTurretLevelAndGoldAllow()
+    {
+        Play play = new Play(save: "Gold=100000");
+        while (Unit(1).Level < 10) play.Do("press buy1");
+        play.Do("press unit1");
+        Assert.False(Scenes.Find("Upgrade_Block_1").activeSelf);
+        Assert.True(Scenes.Find("Upgrade_Block_2").activeSelf);
+        Assert.Equal("50", play.Label("Upgrade_Cost"));
+        string before = play.Label("Text_Damage_Click");
+        double gold = Game_Statistic.Gold;
+        play.Do("press upgrade_buy");
+        Assert.Equal(gold - 50, (double)Game_Statistic.Gold);
+        Assert.NotEqual(before, play.Label("Text_Damage_Click"));
+        Assert.Contains("collider is off", play.Do("press upgrade_buy"));
+
+        // The second needs turret level 25.
+        play.Do("press upgrade2");
+        Assert.Equal("requires 25 level of turret", play.Label("Text_info"));
+        Assert.Contains("collider is off", play.Do("press upgrade_buy"));
+
+        play.Do("wait 3");
+        play = play.Restart();
+        Assert.True((bool)Unit(1).Upgrade_1_Complete);
+        Assert.Equal(2.0, (double)Game_Statistic.UpgradeClickDamage);
+        play.NoErrors();
+    }
+}
