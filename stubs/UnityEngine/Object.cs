@@ -184,6 +184,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             invokes.Add(new KeyValuePair<string, float>(methodName, Time.realtimeSinceStartup + time));
+            if (!PlayerLoop.invoking.Contains(this)) PlayerLoop.invoking.Add(this);
         }
 
         public void CancelInvoke(string methodName)

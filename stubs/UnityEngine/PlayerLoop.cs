@@ -12,6 +12,8 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+        internal static readonly List<MonoBehaviour> invoking = new List<MonoBehaviour>();
+        static readonly string[] stepMessages = { "Start", "FixedUpdate", "Update", "OnGUI" };
         static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
         static bool loading;
@@ -37,6 +39,7 @@ namespace UnityEngine
             foreach (GameObject go in Objects.ToArray()) Object.Destroy(go);
             Objects.Clear();
             scripts.Clear();
+            invoking.Clear();
             Application.loadedLevel = level;
             loading = true;
             try { levels[level](); }
@@ -52,9 +55,17 @@ namespace UnityEngine
             Objects.Add(go);
         }
 
+        /// <summary>Only scripts with a step message (Start, FixedUpdate, Update, OnGUI) take part in the steps.</summary>
         internal static void Register(MonoBehaviour script)
         {
-            scripts.Add(script);
+            foreach (string message in stepMessages)
+            {
+                if (Find(script.GetType(), message) != null)
+                {
+                    scripts.Add(script);
+                    return;
+                }
+            }
         }
 
         internal static void Wake(GameObject go)
@@ -91,16 +102,18 @@ namespace UnityEngine
                     Call(mb, "Start", null);
                 }
             }
-            foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+            for (int i = 1; i < stepMessages.Length; i++)
             {
+                string message = stepMessages[i];
                 if (message == "OnGUI") GUI.drawn.Clear();
                 foreach (MonoBehaviour mb in now)
                 {
                     if (mb.started && Find(mb.GetType(), message) != null && Runs(mb)) Call(mb, message, null);
                 }
             }
-            foreach (MonoBehaviour mb in now)
+            foreach (MonoBehaviour mb in invoking.ToArray())
             {
+                if (mb.invokes.Count == 0) invoking.Remove(mb);
                 if (mb.invokes.Count == 0 || mb == null || !mb.gameObject.activeInHierarchy) continue;
                 foreach (KeyValuePair<string, float> due in mb.invokes.ToArray())
                 {
