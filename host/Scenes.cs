@@ -107,6 +107,7 @@ public class Scenes
             enemy.name_rus = "Танк " + (i + 1);
         }
         control.TreasureChest = EnemyObject("TreasureChest", battle, control, gs);
+        control.TreasureChest.GetComponent<Enemy>().Treasure = true;
         AnimationClip[] fall = new AnimationClip[16];
         for (int i = 0; i < fall.Length; i++) fall[i] = new AnimationClip { name = "MoneyFall_" + i };
         control.AllMoney = new GameObject[9];

@@ -37,6 +37,8 @@ class Play
         return Session.Execute(command);
     }
 
+    public Control Control { get { return Game_Statistic.Camera.GetComponent<Control>(); } }
+
     public string Label(string name)
     {
         return Session.Label(name);
