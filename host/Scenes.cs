@@ -410,7 +410,9 @@ public class Scenes
             Fill(talant, "_" + n);
         }
         ResetTalants resetTalants = null;
-        gs.ResetTalantsButton = Button("reset_talants", talantList, () => resetTalants.Reset());
+        // The reset lives outside the turrets tab: it switches that tab's content on to find the
+        // talents, then off again.
+        gs.ResetTalantsButton = Button("reset_talants", stats, () => resetTalants.Reset());
         resetTalants = gs.ResetTalantsButton.AddComponent<ResetTalants>();
         resetTalants.CrystalValue = gs.Text_Crystal;
         gs.Text_Reset_Talants = Label("Text_Reset_Talants", gs.ResetTalantsButton, "Reset");
