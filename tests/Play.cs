@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -11,7 +12,6 @@ class Play
 {
     public readonly Session Session;
     public readonly string Data;
-    public readonly List<string> Errors = new List<string>();
 
     /// <summary>Starts the host on a new save folder (or an earlier run's) and presses play.</summary>
     /// <summary>A save may be given as "Key=value;Key=value", written before the start as an earlier run would have.</summary>
@@ -28,7 +28,6 @@ class Play
         }
         PlayerPrefs.Save();
         Session = new Session(Data, size, lang);
-        Application.RegisterLogCallback((condition, stack, type) => Errors.Add(condition + "\n" + stack));
         Do("press play");
     }
 
@@ -60,8 +59,10 @@ class Play
         return new Play(Data);
     }
 
+    /// <summary>The game's log (LogOutput writes it in the save folder) holds no error.</summary>
     public void NoErrors()
     {
-        Assert.Empty(Errors);
+        string log = Path.Combine(Data, "log.txt");
+        Assert.False(File.Exists(log), File.Exists(log) ? File.ReadAllText(log) : "");
     }
 }

@@ -56,8 +56,10 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime { get { return PlayerLoop.StepSeconds * timeScale; } }
+        internal static double steps;
+
         /// <summary>Game time: the host's steps, however fast it runs them.</summary>
-        public static float realtimeSinceStartup { get; internal set; }
+        public static float realtimeSinceStartup { get { return (float)(steps * PlayerLoop.StepSeconds); } }
     }
 
     public static class Random

@@ -92,7 +92,7 @@ namespace UnityEngine
         /// <summary>One step of game time: Start where due, FixedUpdate, Update, OnGUI, due Invokes.</summary>
         public static void Step()
         {
-            Time.realtimeSinceStartup += StepSeconds;
+            Time.steps++;
             MonoBehaviour[] now = scripts.ToArray();
             foreach (MonoBehaviour mb in now)
             {
