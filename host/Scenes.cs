@@ -157,7 +157,13 @@ public class Scenes
         ControlPanel blessReset = Panel("Panel_Info_Bless_Reset");
         ControlPanel buyCrystal = Panel("Panel_BuyCrystal");
         ControlPanel buyBless = Panel("Panel_BuyBless");
-        control.ExitButton = exit.gameObject;
+        // The exit button carries its own ControlPanel, which the back key opens through Control.
+        control.ExitButton = Button("open_Panel_Exit", hud, null);
+        ControlPanel exitButton = control.ExitButton.AddComponent<ControlPanel>();
+        exitButton.Panel = exit.gameObject;
+        exitButton.ParticleCamera = particleCamera;
+        exitButton.BlessCamera = blessCamera;
+        control.ExitButton.GetComponent<Wire>().onClick = exitButton.OpenPanel;
         control.InfoPanel = info.gameObject;
         control.AchPanel = achPanel.gameObject;
         Button("exit", exit.gameObject, gs.Exit);
