@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 
-public enum UnibillState { SUCCESS, SUCCESS_WITH_ERRORS, CRITICAL_ERROR }
+public enum UnibillState { SUCCESS }
 
 public class PurchasableItem
 {

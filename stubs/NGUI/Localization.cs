@@ -9,11 +9,6 @@ public class UILocalize : MonoBehaviour
 {
     public string key;
 
-    void Start()
-    {
-        OnLocalize();
-    }
-
     public void OnLocalize()
     {
         GetComponent<UILabel>().text = Localization.Get(key);

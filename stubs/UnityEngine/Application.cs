@@ -5,9 +5,9 @@ using System.Net;
 
 namespace UnityEngine
 {
-    public enum SystemLanguage { English, Russian, Unknown }
+    public enum SystemLanguage { English, Russian }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Exception }
 
     public static class Application
     {

@@ -4,14 +4,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public struct Touch
     {
         public TouchPhase phase;
-        public Vector2 position;
     }
 
     public static class Input
@@ -36,7 +35,7 @@ namespace UnityEngine
         public static void TouchScreen(Vector3 point)
         {
             mousePosition = point;
-            touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(point.x, point.y) });
+            touches.Add(new Touch { phase = TouchPhase.Began });
         }
 
         /// <summary>The host's key is released during the next step.</summary>

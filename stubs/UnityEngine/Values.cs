@@ -34,11 +34,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     public struct Color
@@ -80,19 +75,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode() ^ a.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            if (this == white) return "white";
-            if (this == black) return "black";
-            if (this == red) return "red";
-            if (this == green) return "green";
-            if (this == blue) return "blue";
-            if (this == yellow) return "yellow";
-            if (this == cyan) return "cyan";
-            if (this == gray) return "gray";
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r, g, b, a);
         }
     }
 
