@@ -145,12 +145,19 @@ public class SettingsAndScreenTests
         Assert.Contains("overlay: FPS: 50.00", shown);
         Assert.Contains("overlay: 50.00", shown);
 
+        // The tracks differ in length, so a track played twice in a row would outlast its length.
         AudioSource music = Scenes.Find("Music").audio;
         List<AudioClip> played = new List<AudioClip> { music.clip };
+        float since = Time.realtimeSinceStartup;
         for (int i = 0; i < 700; i++)
         {
             play.Do("wait 1");
-            if (music.clip != played[played.Count - 1]) played.Add(music.clip);
+            if (music.clip != played[played.Count - 1])
+            {
+                played.Add(music.clip);
+                since = Time.realtimeSinceStartup;
+            }
+            Assert.True(Time.realtimeSinceStartup - since <= music.clip.length + 1, music.clip.name + " played twice in a row");
         }
         Assert.True(played.Count >= 4, "tracks played: " + played.Count);
 

@@ -84,7 +84,7 @@ public class TalentTests
     [Fact]
     public void APrestigePaysTheEarnedStarsAndStartsOverWithTalentsKept()
     {
-        Play play = new Play(save: "Gold=5000;Earned_Crystal=7;CurrentLocation=12;LocationComplete=11;hide_2=0;Level_Unit_2=3");
+        Play play = new Play(save: "Gold=1e30;Earned_Crystal=7;CurrentLocation=12;LocationComplete=11;FarmMode=0;hide_2=0;Level_Unit_2=3;hide_20=0;Level_Unit_20=100");
         play.Do("press open_Panel_Info_Restart");
         Assert.Equal("get 7 stars.", play.Label("Text_CrystalSoul"));
         Assert.True(Scenes.Find("Cannot_Restart_Text").activeSelf);
@@ -95,7 +95,8 @@ public class TalentTests
         play.Do("press talent13");
         play.Do("press talent_buy");
         play.Do("press close_Panel_Talant");
-        Game_Statistic.CanRestart = true;
+        // Turret 20's fifth upgrade allows the restart.
+        TurretTests.BuyUpgrade(play, 20, 5);
         play.Do("press open_Panel_Info_Restart");
         Assert.True(Scenes.Find("Info_Restart_Text").activeSelf);
         play.Do("press restart");
@@ -103,6 +104,7 @@ public class TalentTests
         Assert.Equal("1 lvl.", play.Label("LevelLocation"));
         Assert.Equal("0 / 10", play.Label("NeedKill"));
         Assert.Equal("512", play.Label("Text_Gold"));
+        Assert.False(Game_Statistic.CanRestart);
         Assert.Equal("16", play.Label("Text_Crystal"));
         Assert.Equal("1", play.Label("Talant_Level_13"));
         Assert.Equal("Lvl. 0", play.Label("TextUnitLevel_2"));

@@ -115,4 +115,54 @@ public class TurretTests
         Assert.Equal(2.0, (double)Game_Statistic.UpgradeClickDamage);
         play.NoErrors();
     }
+
+    internal static void BuyUpgrade(Play play, int unit, int slot)
+    {
+        play.Do("press unit" + unit);
+        play.Do("press upgrade" + slot);
+        Assert.Equal("", play.Do("press upgrade_buy"));
+        play.Do("press close_Panel_Info_Unit");
+    }
+
+    [Fact]
+    public void EachUpgradeTypeRaisesItsStat()
+    {
+        Play play = new Play(save: "Gold=1e30;Level_Unit_1=150;hide_2=0;Level_Unit_2=100;hide_3=0;Level_Unit_3=10");
+        // Turret 1's slots are types 1, 3, 1, 4, 7, 1, 6; turret 2's are 2, 2, 5, 6, 2.
+        BuyUpgrade(play, 1, 2);
+        Assert.Equal("2", play.Label("Stat_ChanceCrit"));
+        BuyUpgrade(play, 1, 4);
+        Assert.Equal("x15", play.Label("Stat_CritDamage"));
+        BuyUpgrade(play, 1, 5);
+        Assert.Equal(0.01, (double)Game_Statistic.PercentClickDamage, 6);
+        BuyUpgrade(play, 1, 7);
+        Assert.Equal(1.1, (double)Game_Statistic.UpgradeMoney, 6);
+
+        double turret3 = Unit(3).TotalUnitDps;
+        BuyUpgrade(play, 2, 1);
+        Assert.Equal(5.0 * 100 * 2, (double)Unit(2).TotalUnitDps);
+        BuyUpgrade(play, 2, 3);
+        Assert.Equal(1.1, (double)Game_Statistic.UpgradeDPSForAll, 6);
+        Assert.Equal(System.Math.Ceiling(turret3 * 1.1), (double)Unit(3).TotalUnitDps);
+
+        play.Do("wait 3");
+        double kept = Unit(2).TotalUnitDps;
+        play = play.Restart();
+        Assert.Equal(kept, (double)Unit(2).TotalUnitDps);
+        Assert.Equal(1.1, (double)Game_Statistic.UpgradeDPSForAll, 6);
+        play.NoErrors();
+    }
+
+    [Fact]
+    public void TheBuyButtonFollowsGoldWhileTheUpgradeIsSelected()
+    {
+        Play play = new Play(save: "Gold=40;Level_Unit_1=10;hide_2=0;Level_Unit_2=10");
+        play.Do("press unit1");
+        Assert.Contains("collider is off", play.Do("press upgrade_buy"));
+        while ((double)Game_Statistic.Gold < 50) play.Do("wait 1");
+        Assert.Equal(Color.green, Scenes.Find("BuyButton_Text").GetComponent<UILabel>().color);
+        Assert.Equal("", play.Do("press upgrade_buy"));
+        Assert.True((bool)Unit(1).Upgrade_1_Complete);
+        play.NoErrors();
+    }
 }
