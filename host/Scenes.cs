@@ -77,11 +77,9 @@ public class Scenes
         gs.Loc_Scene = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
-            Location location = null;
-            GameObject slot = Button("slot" + (i + 1), strip, () => location.ChangeLocation());
-            location = slot.AddComponent<Location>();
-            location.Text_Level = Label("Text_Level_" + (i + 1), slot);
-            gs.Loc_Scene[i] = slot;
+            Location location = Button<Location>("slot" + (i + 1), strip, l => l.ChangeLocation);
+            location.Text_Level = Label("Text_Level_" + (i + 1), location.gameObject);
+            gs.Loc_Scene[i] = location.gameObject;
         }
         gs.BLock_LocScroll = Obj("BLock_LocScroll", strip);
         gs.CurrentLoc_Light = Obj("CurrentLoc_Light", strip);
@@ -158,12 +156,11 @@ public class Scenes
         ControlPanel buyCrystal = Panel("Panel_BuyCrystal");
         ControlPanel buyBless = Panel("Panel_BuyBless");
         // The exit button carries its own ControlPanel, which the back key opens through Control.
-        control.ExitButton = Button("open_Panel_Exit", hud, null);
-        ControlPanel exitButton = control.ExitButton.AddComponent<ControlPanel>();
+        ControlPanel exitButton = Button<ControlPanel>("open_Panel_Exit", hud, p => p.OpenPanel);
         exitButton.Panel = exit.gameObject;
         exitButton.ParticleCamera = particleCamera;
         exitButton.BlessCamera = blessCamera;
-        control.ExitButton.GetComponent<Wire>().onClick = exitButton.OpenPanel;
+        control.ExitButton = exitButton.gameObject;
         control.InfoPanel = info.gameObject;
         control.AchPanel = achPanel.gameObject;
         Button("exit", exit.gameObject, gs.Exit);
@@ -183,14 +180,8 @@ public class Scenes
         gs.Text_Crystal_Buy_5 = Label("Text_Crystal_Buy_5", buyCrystal.gameObject);
         for (int k = 1; k <= 5; k++)
         {
-            GameObject pack = Button("crystal_pack" + k, buyCrystal.gameObject, null);
-            CrystalBuy_ID buy = pack.AddComponent<CrystalBuy_ID>();
-            buy.buy_crystal_count = k;
-            pack.GetComponent<Wire>().onClick = buy.Buy;
-            GameObject blessPack = Button("bless_pack" + k, buyBless.gameObject, null);
-            BlesslBuy_ID buyB = blessPack.AddComponent<BlesslBuy_ID>();
-            buyB.buy_bless_count = k;
-            blessPack.GetComponent<Wire>().onClick = buyB.Buy;
+            Button<CrystalBuy_ID>("crystal_pack" + k, buyCrystal.gameObject, b => b.Buy).buy_crystal_count = k;
+            Button<BlesslBuy_ID>("bless_pack" + k, buyBless.gameObject, b => b.Buy).buy_bless_count = k;
         }
         foreach (ControlPanel panel in new[] { restart, about, blessInfo, buyCrystal })
         {
@@ -211,9 +202,8 @@ public class Scenes
         GameObject infoGo = info.gameObject;
         info.Check = Obj("Check", infoGo);
         info.BuyInfo = Obj("BuyInfo", infoGo);
-        Upgrade_Buy upgradeBuy = null;
-        GameObject upgradeButton = Button("upgrade_buy", infoGo, () => upgradeBuy.Upgrade_ClickDamage());
-        upgradeBuy = upgradeButton.AddComponent<Upgrade_Buy>();
+        Upgrade_Buy upgradeBuy = Button<Upgrade_Buy>("upgrade_buy", infoGo, u => u.Upgrade_ClickDamage);
+        GameObject upgradeButton = upgradeBuy.gameObject;
         upgradeButton.AddComponent<AudioSource>();
         upgradeBuy.Check = info.Check;
         upgradeBuy.BuyInfo = info.BuyInfo;
@@ -225,9 +215,8 @@ public class Scenes
         UILabel upgradeCost = Label("Upgrade_Cost", infoGo);
         for (int k = 0; k < 7; k++)
         {
-            Upgrade upgrade = null;
-            icons[k] = Button("upgrade" + (k + 1), infoGo, () => upgrade.clickUpgrade());
-            upgrade = icons[k].AddComponent<Upgrade>();
+            Upgrade upgrade = Button<Upgrade>("upgrade" + (k + 1), infoGo, u => u.clickUpgrade);
+            icons[k] = upgrade.gameObject;
             upgrade.Light = light;
             upgrade.Panel_Info = infoGo;
             upgrade.Button_Buy = upgradeButton;
@@ -252,9 +241,8 @@ public class Scenes
         GameObject[] insides = { turrets, skills, stats };
         for (int t = 0; t < 3; t++)
         {
-            Tab tab = null;
-            tabObjects[t] = Button("Tab_" + (t + 1), null, () => tab.PressTab());
-            tab = tabs[t] = tabObjects[t].AddComponent<Tab>();
+            Tab tab = tabs[t] = Button<Tab>("Tab_" + (t + 1), null, b => b.PressTab);
+            tabObjects[t] = tab.gameObject;
             tab.Open = Obj("Open", tabObjects[t], false);
             tab.Close = Obj("Close", tabObjects[t]);
             tab.Inside = insides[t];
@@ -271,11 +259,10 @@ public class Scenes
         SkillUse[] skillUse = new SkillUse[9];
         for (int k = 1; k <= 9; k++)
         {
-            SkillUse use = null;
             string method = "UseSkill_" + k;
-            GameObject button = Button("skill" + k, skills, () => typeof(SkillUse).GetMethod(method).Invoke(use, null));
+            SkillUse use = skillUse[k - 1] = Button<SkillUse>("skill" + k, skills, u => (Action)Delegate.CreateDelegate(typeof(Action), u, method));
+            GameObject button = use.gameObject;
             button.collider.enabled = false;
-            use = skillUse[k - 1] = button.AddComponent<SkillUse>();
             use.BackIcon = button.AddComponent<UISprite>();
             use.TextTime = Label("TextTime_" + k, button);
             use.Gold = control.Text_Gold;
@@ -333,14 +320,13 @@ public class Scenes
             GameObject buy = Button("buy" + n, u, null);
             buy.AddComponent<BuyUnitClick>().unit = unit;
             unit.Button_Buy = buy;
-            GameObject blessIcon = Button("bless_icon" + n, u, null);
+            ControlPanel reset = Button<ControlPanel>("bless_icon" + n, u, p => p.OpenPanel);
+            GameObject blessIcon = reset.gameObject;
             blessIcon.AddComponent<BlessIcon>().Father = u;
-            ControlPanel reset = blessIcon.AddComponent<ControlPanel>();
             reset.Panel = blessReset.gameObject;
             reset.ParticleCamera = particleCamera;
             reset.BlessCamera = blessCamera;
             reset.Panel_after_resetBless = blessPanel;
-            blessIcon.GetComponent<Wire>().onClick = reset.OpenPanel;
             unit.Bles_Coll = blessIcon.GetComponent<BoxCollider>();
             unit.Bles_Coll.enabled = false;
             unit.typeUpdate = new CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[7];
@@ -375,9 +361,8 @@ public class Scenes
         // 24 talents and the reset, in the turrets tab; the shared talent panel.
         GameObject talantList = Obj("Talants", turrets);
         GameObject talantGo = talantPanel.gameObject;
-        TalantBuy talantBuy = null;
-        GameObject buyTalant = Button("talent_buy", talantGo, () => talantBuy.BuyTalant());
-        talantBuy = buyTalant.AddComponent<TalantBuy>();
+        TalantBuy talantBuy = Button<TalantBuy>("talent_buy", talantGo, b => b.BuyTalant);
+        GameObject buyTalant = talantBuy.gameObject;
         buyTalant.AddComponent<Talant_MassBuy>();
         talantBuy.CrystalValue = gs.Text_Crystal;
         talantBuy.sound_crystal = Pool("Sound_Crystal", 7, talantGo, typeof(AudioSource));
@@ -389,10 +374,9 @@ public class Scenes
         UISprite talantIcon = Obj("Talant_Icon", talantGo).AddComponent<UISprite>();
         for (int n = 1; n <= 24; n++)
         {
-            Talants talant = null;
-            GameObject t = Button("talent" + n, talantList, () => talant.OpenPanel());
+            Talants talant = Button<Talants>("talent" + n, talantList, b => b.OpenPanel);
+            GameObject t = talant.gameObject;
             t.tag = "Talant";
-            talant = t.AddComponent<Talants>();
             talant.Number = n;
             talant.MaximumLevel = n == 12 ? 0 : n == 14 ? 5 : 20;
             talant.talant_name_eng = "Talent " + n;
@@ -415,11 +399,10 @@ public class Scenes
             talant.Talant_Sprite = t.AddComponent<UISprite>();
             Fill(talant, "_" + n);
         }
-        ResetTalants resetTalants = null;
         // The reset lives outside the turrets tab: it switches that tab's content on to find the
         // talents, then off again.
-        gs.ResetTalantsButton = Button("reset_talants", stats, () => resetTalants.Reset());
-        resetTalants = gs.ResetTalantsButton.AddComponent<ResetTalants>();
+        ResetTalants resetTalants = Button<ResetTalants>("reset_talants", stats, r => r.Reset);
+        gs.ResetTalantsButton = resetTalants.gameObject;
         resetTalants.CrystalValue = gs.Text_Crystal;
         gs.Text_Reset_Talants = Label("Text_Reset_Talants", gs.ResetTalantsButton, "Reset");
         Fill(resetTalants, "");
@@ -433,18 +416,14 @@ public class Scenes
         string[] switches = { "MonsterSwitch", "PurchaseSwitch", "CriticalSwitch", "GoldTextSwitch" };
         for (int k = 1; k <= 4; k++)
         {
-            Settings row = null;
             string method = switches[k - 1];
-            GameObject button = Button("setting" + k, stats, () => typeof(Settings).GetMethod(method).Invoke(row, null));
-            row = button.AddComponent<Settings>();
+            Settings row = Button<Settings>("setting" + k, stats, r => (Action)Delegate.CreateDelegate(typeof(Action), r, method));
             row.number = k;
-            row.Text_switch = Label("Text_switch_" + k, button);
+            row.Text_switch = Label("Text_switch_" + k, row.gameObject);
             row.Text_switch.gameObject.AddComponent<UILocalize>();
         }
-        Audio audio = null;
-        GameObject sound = Button("sound", stats, () => audio.AudioSwitch());
-        audio = sound.AddComponent<Audio>();
-        audio.Text_switch = Label("Text_sound", sound);
+        Audio audio = Button<Audio>("sound", stats, a => a.AudioSwitch);
+        audio.Text_switch = Label("Text_sound", audio.gameObject);
         audio.Text_switch.gameObject.AddComponent<UILocalize>();
         LanguageSelect language = Obj("Language", stats).AddComponent<LanguageSelect>();
         Button("lang_ru", stats, language.Rus_Language);
@@ -452,8 +431,7 @@ public class Scenes
         Button("link_store", stats, link.OpenURL_SpeedClicker);
         Button("link_group", stats, link.VK_Group);
         Button("link_author", stats, link.VK_Author);
-        UIMailButton mail = null;
-        mail = Button("mail", stats, () => mail.SendEmail()).AddComponent<UIMailButton>();
+        Button<UIMailButton>("mail", stats, m => m.SendEmail);
         gs.ServiceConnect = Button("connect", stats, () => gs.ConnectGameCenter(0));
         gs.ServiceConnect.AddComponent<UISprite>();
         gs.Service_Text = Label("Service_Text", gs.ServiceConnect);
@@ -467,9 +445,8 @@ public class Scenes
         checkAch.Achievements = new GameObject[68];
         for (int i = 0; i < 68; i++)
         {
-            Achievements ach = null;
-            GameObject a = Button("ach" + (i + 1), achList, () => ach.OpenPanel());
-            ach = a.AddComponent<Achievements>();
+            Achievements ach = Button<Achievements>("ach" + (i + 1), achList, b => b.OpenPanel);
+            GameObject a = ach.gameObject;
             ach.AchPanel = achGo;
             ach.Ach_Icon = achIcon;
             ach.Icon = a.AddComponent<UISprite>();
@@ -485,9 +462,8 @@ public class Scenes
         }
 
         // Blessings: the bless panel's button, the per-turret views and the effects.
-        BlessUse blessUse = null;
-        GameObject useBless = Button("bless_use", blessPanel, () => blessUse.UseBless());
-        blessUse = useBless.AddComponent<BlessUse>();
+        BlessUse blessUse = Button<BlessUse>("bless_use", blessPanel, b => b.UseBless);
+        GameObject useBless = blessUse.gameObject;
         blessUse.UnusedBless = blessInfo.UnusedBless = gs.UnusedBless = Label("UnusedBless", blessPanel);
         blessUse.RootUnusedBless = gs.RootUnusedBless;
         blessUse.Text_Buy = blessInfo.Text_Buy = gs.Text_Buy_Bless = crystal.Text_Buy_Bless = Label("Text_Buy_Bless", useBless, "Bless");
@@ -600,6 +576,15 @@ public class Scenes
         go.AddComponent<Wire>().onClick = onClick;
         session.Buttons[name] = go;
         return go;
+    }
+
+    /// <summary>A button with the script whose method its click calls.</summary>
+    T Button<T>(string name, GameObject parent, Func<T, Action> click) where T : MonoBehaviour, new()
+    {
+        GameObject go = Button(name, parent, null);
+        T script = go.AddComponent<T>();
+        go.GetComponent<Wire>().onClick = click(script);
+        return script;
     }
 
     /// <summary>Gives each still-empty GameObject or NGUI widget reference a blank object of its own.</summary>
