@@ -43,7 +43,7 @@ public class Session
         }
         catch (FormatException)
         {
-            Console.WriteLine("bad number in: " + line);
+            Console.WriteLine("missing or bad argument in: " + line);
         }
         finally
         {
