@@ -21,6 +21,18 @@ public class StartTests
     }
 
     [Fact]
+    public void ABoughtTurretLowersTheEnemysHpWithNoTap()
+    {
+        Play play = new Play(save: "Gold=50;hide_2=0");
+        play.Do("wait 1.5");
+        Assert.Equal("10 HP", play.Label("Text_EnemyHp"));
+        play.Do("press buy2");
+        play.Do("wait 1.5");
+        Assert.Equal("3 HP", play.Label("Text_EnemyHp"));
+        play.NoErrors();
+    }
+
+    [Fact]
     public void ProgressSavedByOneRunIsRestoredByTheNext()
     {
         Play play = new Play();
