@@ -302,15 +302,7 @@ public class Scenes
             unit.UpgradeIcon = icons;
             unit.Upgrade_Block = locks;
             unit.NextUnit = n < 26 ? units[n] : null;
-            unit.Panel_UnitLevel = shared[0];
-            unit.Panel_Unit_Name = shared[1];
-            unit.Panel_Uniy_Damage_Current = shared[2];
-            unit.Panel_Unity_Damage_Next = shared[3];
-            unit.Text_Info_Upgrade = shared[4];
-            unit.Text_Buy_Upgrade = shared[5];
-            unit.Text_Cost_Upgrade = shared[6];
-            unit.DPS_Restart_X_Numberm = shared[7];
-            unit.DPS_Restart_Level_Number = shared[8];
+            SetLabels(unit, shared);
             unit.Panel_Icon = panelIcon;
             unit.Name = unit.NameUnit = Label("Name_" + n, u, "Turret " + n);
             unit.Text_Buy = Label("Text_Buy_" + n, u, "Buy");
@@ -385,14 +377,7 @@ public class Scenes
             talant.talant_info_rus = "Эффект таланта " + n;
             talant.TalantPanel = talantGo;
             talant.ButtonBuy = buyTalant;
-            talant.Talant_Panel_Level = talantLabels[0];
-            talant.Talant_Panel_Cost = talantLabels[1];
-            talant.Talant_Panel_Info = talantLabels[2];
-            talant.Text_Name = talantLabels[3];
-            talant.Text_MaximumLevel = talantLabels[4];
-            talant.Text_NextLevel = talantLabels[5];
-            talant.Text_CurrentLevelPercent = talantLabels[6];
-            talant.Text_NextLevelPercent = talantLabels[7];
+            SetLabels(talant, talantLabels);
             talant.Text_Open = textOpen;
             talant.Talant_Icon = talantIcon;
             talant.Text_Level = Label("Talant_Level_" + n, t);
@@ -411,7 +396,7 @@ public class Scenes
         foreach (string name in new[] { "Stat_Clicks", "Stat_MonsterKills", "Stat_BossKilled", "Stat_TreasureChest", "Stat_BuyUnits",
             "Stat_CritDamage", "Stat_ChanceCrit", "Stat_MaxLevel", "Stat_Restart", "Stat_Time_in_Game", "Stat_Monster_Buy" })
         {
-            typeof(Game_Statistic).GetField(name).SetValue(gs, Label(name, stats));
+            SetLabels(gs, Label(name, stats));
         }
         string[] switches = { "MonsterSwitch", "PurchaseSwitch", "CriticalSwitch", "GoldTextSwitch" };
         for (int k = 1; k <= 4; k++)
@@ -576,6 +561,12 @@ public class Scenes
         go.AddComponent<Wire>().onClick = onClick;
         session.Buttons[name] = go;
         return go;
+    }
+
+    /// <summary>Hands each label to the script's field of the same name, as a shared panel's labels are handed to every owner.</summary>
+    static void SetLabels(MonoBehaviour script, params UILabel[] labels)
+    {
+        foreach (UILabel label in labels) script.GetType().GetField(label.name).SetValue(script, label);
     }
 
     /// <summary>A button with the script whose method its click calls.</summary>
