@@ -62,6 +62,8 @@ public class Scenes
         control.Skull = Obj("Skull", hud);
         control.Timer = Obj("Timer", hud, false);
         control.TimerBoss = Label("TimerBoss", control.Timer);
+        // The scene's boss time, as the scripts set it everywhere else with no talent.
+        control.timerBoss = 30;
         control.HP_Monster = Obj("HP_Monster", hud).AddComponent<UISlider>();
         gs.Text_Dps = Label("Text_Dps", hud);
         gs.Text_Damage_Click = Label("Text_Damage_Click", hud);

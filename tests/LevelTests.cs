@@ -80,6 +80,20 @@ public class LevelTests
     }
 
     [Fact]
+    public void AStartOnASavedBossLevelKeepsTheBossWhileItsTimeRuns()
+    {
+        Play play = new Play(save: "CurrentLocation=5;LocationComplete=4;Level_Unit_1=100");
+        Assert.Equal("5 lvl.", play.Label("LevelLocation"));
+        Assert.Equal("30.0 sec", play.Label("TimerBoss"));
+        play.Do("wait 29");
+        Assert.Equal("5 lvl.", play.Label("LevelLocation"));
+        Assert.True(Game_Statistic.FarmMode);
+        play.Kill();
+        Assert.Equal("6 lvl.", play.Label("LevelLocation"));
+        play.NoErrors();
+    }
+
+    [Fact]
     public void BossesFromLevelHundredPayStarsOnceAndEveryTenthABlessing()
     {
         Play play = new Play(save: "CurrentLocation=100;LocationComplete=99;FarmMode=0;hide_26=0;Level_Unit_26=1");
