@@ -166,8 +166,8 @@ public class Scenes
         control.InfoPanel = info.gameObject;
         control.AchPanel = achPanel.gameObject;
         Button("exit", exit.gameObject, gs.Exit);
-        restart.Info_Restart_Text = Obj("Info_Restart_Text", restart.gameObject);
-        restart.Cannot_Restart_Text = Obj("Cannot_Restart_Text", restart.gameObject);
+        restart.Info_Restart_Text = Label("Info_Restart_Text", restart.gameObject, "Restart for stars").gameObject;
+        restart.Cannot_Restart_Text = Label("Cannot_Restart_Text", restart.gameObject, "Restart not open yet").gameObject;
         restart.Text_CrystalSoul = Label("Text_CrystalSoul", restart.gameObject);
         restart.Text_Accept_Restart = Label("Text_Accept_Restart", restart.gameObject);
         gs.Restart_text_crystal = Label("Restart_text_crystal", restart.gameObject);
@@ -198,7 +198,7 @@ public class Scenes
         gs.Otziv_Now = Button("rate_now", gs.Panel_info_otziv, link.Otziv_now);
         gs.Otziv_Later = Button("rate_later", gs.Panel_info_otziv, link.Otziv_not_now);
         gs.Otziv_Never = Button("rate_never", gs.Panel_info_otziv, link.Otziv_never);
-        gs.OtzivColliderDisable();
+        foreach (GameObject answer in new[] { gs.Otziv_Now, gs.Otziv_Later, gs.Otziv_Never }) answer.collider.enabled = false;
 
         // The shared turret info panel: 7 upgrade icons, their locks and the buy button.
         GameObject infoGo = info.gameObject;

@@ -118,7 +118,11 @@ public class Session
     {
         GameObject first = PlayerLoop.SceneObjects[0];
         PlayerLoop.Step();
-        if (PlayerLoop.SceneObjects[0] != first) PlayerLoop.Step();
+        if (PlayerLoop.SceneObjects[0] != first)
+        {
+            Console.WriteLine("scene " + Application.loadedLevel);
+            PlayerLoop.Step();
+        }
         if (PlayerLoop.QuitRequested && !Ended)
         {
             Ended = true;
@@ -126,15 +130,22 @@ public class Session
         }
     }
 
-    /// <summary>NGUI delivers a touch only to an active button whose collider is enabled.</summary>
+    /// <summary>NGUI delivers a touch only to an active button whose collider is enabled, on the screen
+    /// (a world point here is a screen point, as a tap's position is).</summary>
     GameObject Usable(string name)
     {
         GameObject button;
         if (!Buttons.TryGetValue(name, out button)) Console.WriteLine("no button named " + name + " in this scene");
         else if (!button.activeInHierarchy) Console.WriteLine(name + " is not shown now");
         else if (button.collider == null || !button.collider.enabled) Console.WriteLine(name + " cannot be pressed now (its collider is off)");
+        else if (!OnScreen(button.transform.position)) Console.WriteLine(name + " is off the screen");
         else return button;
         return null;
+    }
+
+    static bool OnScreen(Vector3 point)
+    {
+        return point.x >= 0 && point.y >= 0 && point.x <= Screen.width && point.y <= Screen.height;
     }
 
     /// <summary>The text of every active label whose name starts with the prefix (an empty one shows nothing), and the overlays.</summary>

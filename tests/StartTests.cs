@@ -33,6 +33,13 @@ public class StartTests
     }
 
     [Fact]
+    public void PlayLoadsTheSceneThatFitsTheScreenShape()
+    {
+        Assert.Equal("scene 2", new Session(Fresh.Start(), "1024x768", null).Execute("press play").Trim());
+        Assert.Equal("scene 1", new Session(Fresh.Start(), "480x320", null).Execute("press play").Trim());
+    }
+
+    [Fact]
     public void ProgressSavedByOneRunIsRestoredByTheNext()
     {
         Play play = new Play();

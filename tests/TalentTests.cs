@@ -87,7 +87,9 @@ public class TalentTests
         Play play = new Play(save: "Gold=1e30;Earned_Crystal=7;CurrentLocation=12;LocationComplete=11;FarmMode=0;hide_2=0;Level_Unit_2=3;hide_20=0;Level_Unit_20=100");
         play.Do("press open_Panel_Info_Restart");
         Assert.Equal("get 7 stars.", play.Label("Text_CrystalSoul"));
-        Assert.True(Scenes.Find("Cannot_Restart_Text").activeSelf);
+        string shown = play.Do("show");
+        Assert.Contains("Cannot_Restart_Text: ", shown);
+        Assert.DoesNotContain("Info_Restart_Text: ", shown);
         play.Do("press restart");
         Assert.Equal("12 lvl.", play.Label("LevelLocation"));
         play.Do("press close_Panel_Info_Restart");
@@ -98,7 +100,9 @@ public class TalentTests
         // Turret 20's fifth upgrade allows the restart.
         TurretTests.BuyUpgrade(play, 20, 5);
         play.Do("press open_Panel_Info_Restart");
-        Assert.True(Scenes.Find("Info_Restart_Text").activeSelf);
+        shown = play.Do("show");
+        Assert.Contains("Info_Restart_Text: ", shown);
+        Assert.DoesNotContain("Cannot_Restart_Text: ", shown);
         play.Do("press restart");
         Assert.Equal(3, Application.loadedLevel);
         Assert.Equal("1 lvl.", play.Label("LevelLocation"));
@@ -142,6 +146,10 @@ public class TalentTests
         Assert.Equal(1, (int)Game_Statistic.Free_Bless);
         Assert.False(blessed.BlessIcon.enabled);
         Assert.Equal(Scenes.Find("Panel_Info_Bless"), Game_Statistic.OpenPanel);
+        // The game moved the reset panel off the screen: no touch reaches its button now.
+        Assert.Contains("back_bless is off the screen", play.Do("press back_bless"));
+        Assert.Equal(0, (int)blessed.BlessLevel);
+        Assert.Equal("8", play.Label("Text_Crystal"));
         play.NoErrors();
     }
 }
