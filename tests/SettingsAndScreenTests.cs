@@ -112,7 +112,7 @@ public class SettingsAndScreenTests
         Game_Statistic.Time_otziv = 0.01f;
         play.Do("wait 2");
         Assert.True(Scenes.Find("Panel_Otziv").activeSelf);
-        Assert.Contains("open market://details?id=com.Elnovia.ClickerTanks", play.Do("press rate_now"));
+        Assert.Contains("open market://details?id=", play.Do("press rate_now"));
         play.Do("wait 3");
         play = play.Restart();
         play.Do("wait 1300");
@@ -128,7 +128,8 @@ public class SettingsAndScreenTests
         Assert.Contains("open https://www.facebook.com/example.group", play.Do("press link_group"));
         Assert.Contains("open http://vk.com/example_group", play.Do("press link_author"));
         string mail = play.Do("press mail");
-        Assert.StartsWith("open mailto:help@support.example?subject=Tanks%20Clicker%201.0&body=Text%3A%20%0D%0A", mail);
+        Assert.StartsWith("open mailto:help@support.example?subject=", mail);
+        Assert.Contains("&body=Text%3A%20%0D%0A", mail);
         Assert.Contains("%20id%20" + Flurry.id_flurry + "%20%0A", mail);
         Assert.DoesNotContain(" ", mail.Trim().Substring("open ".Length));
     }

@@ -10,17 +10,18 @@ public class StoreAndAchievementTests
         play.Do("press open_Panel_BuyCrystal");
         Assert.Equal(" ШТ370", play.Label("Text_Crystal_Buy_1"));
         Assert.Equal(" ШТ9,880", play.Label("Text_Crystal_Buy_5"));
-        Assert.Contains("com.elnovia.clickertanks.star_pack_2", play.Do("press crystal_pack2"));
+        Assert.Contains("star_pack_2 asked for; not paid", play.Do("press crystal_pack2"));
         Assert.Equal("10", play.Label("Text_Crystal"));
         play.Do("press close_Panel_BuyCrystal");
 
         play.Do("press open_Panel_Info_Bless");
         play.Do("press open_Panel_BuyBless");
-        Assert.Contains("com.elnovia.clickertanks.modernization_10", play.Do("press bless_pack1"));
+        string asked = play.Do("press bless_pack1");
+        Assert.Contains("modernization_10 asked for; not paid", asked);
         Assert.Equal(0, (int)Game_Statistic.Free_Bless);
 
         // Even a purchase the store completes goes through the receipt check, which refuses it.
-        Unibiller.CompletePurchase("com.elnovia.clickertanks.modernization_10", "receipt");
+        Unibiller.CompletePurchase(asked.Substring("store: purchase of ".Length).Split(' ')[0], "receipt");
         Assert.Equal(0, (int)Game_Statistic.Free_Bless);
         Assert.Equal(10, (int)Game_Statistic.Crystal);
         play.NoErrors();
