@@ -9,21 +9,9 @@ namespace EvneLor.Unity.Utils
 	/// </summary>
 	public static class DebugHandler
 	{
-		static bool initialized;
-
 		public static void Initialize()
 		{
-			// The loader scene is opened once per run, so the handler is added only once.
-			if (initialized) return;
-			initialized = true;
-			AppDomain.CurrentDomain.UnhandledException += (sender, e) => {
-				Exception exception = e.ExceptionObject as Exception;
-				if (exception != null) {
-					Debug.LogException(exception);
-				} else {
-					Debug.LogError(e.ExceptionObject);
-				}
-			};
+			AppDomain.CurrentDomain.UnhandledException += (sender, e) => Debug.LogException((Exception)e.ExceptionObject);
 		}
 	}
 

@@ -23,24 +23,9 @@ namespace CodeStage.AntiCheat.ObscuredTypes
             return obscured.value;
         }
 
-        public static ObscuredInt operator ++(ObscuredInt obscured)
-        {
-            return new ObscuredInt(obscured.value + 1);
-        }
-
-        public static ObscuredInt operator --(ObscuredInt obscured)
-        {
-            return new ObscuredInt(obscured.value - 1);
-        }
-
         public override string ToString()
         {
             return value.ToString();
-        }
-
-        public string ToString(string format)
-        {
-            return value.ToString(format);
         }
 
         public string ToString(string format, IFormatProvider provider)
@@ -71,11 +56,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override string ToString()
         {
             return value.ToString();
-        }
-
-        public string ToString(string format)
-        {
-            return value.ToString(format);
         }
 
         public string ToString(string format, IFormatProvider provider)

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public enum SystemLanguage { English, Russian }
 
-    public enum LogType { Error, Exception }
+    public enum LogType { Exception }
 
     public static class Application
     {
@@ -80,11 +80,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void LogError(object message)
-        {
-            Write(message.ToString(), Environment.StackTrace, LogType.Error);
-        }
-
         public static void LogException(Exception exception)
         {
             Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception);

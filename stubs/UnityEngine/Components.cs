@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine's components: Camera, Physics, Collider, BoxCollider, Renderer,
 // AudioSource, AudioClip, AudioListener, Animation, AnimationClip, Animator and ParticleEmitter.
-// Nothing is drawn or heard; what was played is recorded.
-using System.Collections.Generic;
-
+// Nothing is drawn or heard.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -91,41 +89,31 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public AnimationClip clip;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 
     public class Animator : Behaviour
     {
-        public readonly List<string> played = new List<string>();
-
         public void Play(string stateName)
         {
-            played.Add(stateName);
         }
 
         public void SetTrigger(string name)
         {
-            played.Add(name);
         }
     }
 
     public class ParticleEmitter : Component
     {
-        public int emitted;
-
         public void Emit()
         {
-            emitted++;
         }
     }
 }
