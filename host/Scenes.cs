@@ -46,7 +46,6 @@ public class Scenes
         GameObject particle = Obj("ParticleCamera", null);
         particle.tag = "CameraParticle";
         particleCamera = particle.AddComponent<Camera>();
-        particleCamera.depth = 1;
         GameObject bless = Obj("BlessCamera", null);
         bless.tag = "CameraBless";
         blessCamera = bless.AddComponent<Camera>();
@@ -337,7 +336,7 @@ public class Scenes
                 double[] values = { 0, 1, 1, 2, 5, 0.1, 0.1, 0.01 };
                 unit.typeUpdate[k] = type;
                 unit.value_update[k] = type >= 1 && type <= 7 ? values[type] : 0;
-                unit.UpgradeCost[k] = (double.Parse(UnitBaseCost(n)) * Math.Pow(10, k + 1)).ToString("R");
+                unit.UpgradeCost[k] = (5 * Math.Pow(10, n + k)).ToString("R");
                 unit.Upgrade_Text[k] = "Улучшение " + (k + 1);
                 unit.Uprgade_Text_eng[k] = "Upgrade " + (k + 1);
             }
@@ -485,15 +484,6 @@ public class Scenes
         Fill(control, "");
         Fill(gs, "");
         Fill(crystal, "");
-    }
-
-    /// <summary>The base price that Units.StartData gives turret n, for the placeholder upgrade costs.</summary>
-    static string UnitBaseCost(int n)
-    {
-        return new[] { "5", "50", "250", "1000", "4000", "20000", "100000", "400000", "2500000", "15000000", "100000000",
-            "800000000", "6500000000", "50000000000", "450000000000", "4000000000000", "36000000000000", "320000000000000",
-            "2700000000000000", "24000000000000000", "300000000000000000", "9000000000000000000", "350000000000000000000",
-            "14000000000000000000000", "4199000000000000000000000", "2100000000000000000000000000" }[n - 1];
     }
 
     GameObject EnemyObject(string name, GameObject parent, Control control, Game_Statistic gs)
