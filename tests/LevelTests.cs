@@ -18,6 +18,10 @@ public class LevelTests
         Assert.Equal("0 / 10", play.Label("NeedKill"));
         play.Do("wait 1");
         Assert.Equal("28 HP", play.Label("Text_EnemyHp"));
+        play.Do("wait 3");
+        play = play.Restart();
+        Assert.False(Game_Statistic.FarmMode);
+        Assert.Equal(Color.gray, Scenes.Find("farm").GetComponent<UISprite>().color);
 
         play = new Play();
         for (int i = 0; i < 10; i++) play.Kill();
@@ -122,18 +126,5 @@ public class LevelTests
         Assert.Equal(1, (int)Game_Statistic.TreasureChestKills);
         Assert.Equal(1, (int)Game_Statistic.MonsterKills);
         play.NoErrors();
-    }
-
-    [Fact]
-    public void FarmModeSwitchedOffStaysOffAfterARestart()
-    {
-        Play play = new Play();
-        Assert.True(Game_Statistic.FarmMode);
-        play.Do("press farm");
-        Assert.False(Game_Statistic.FarmMode);
-        play.Do("wait 3");
-        play = play.Restart();
-        Assert.False(Game_Statistic.FarmMode);
-        Assert.Equal(Color.gray, Scenes.Find("farm").GetComponent<UISprite>().color);
     }
 }

@@ -13,9 +13,9 @@ class Play
     public readonly Session Session;
     public readonly string Data;
 
-    /// <summary>Starts the host on a new save folder (or an earlier run's) and presses play.</summary>
-    /// <summary>A save may be given as "Key=value;Key=value", written before the start as an earlier run would have.</summary>
-    public Play(string data = null, string save = "", bool chests = false, string lang = null, string size = "480x320")
+    /// <summary>Starts the host on a new save folder (or an earlier run's) and presses play. A save may be
+    /// given as "Key=value;Key=value", written before the start as an earlier run would have.</summary>
+    public Play(string data = null, string save = "", bool chests = false, string lang = null)
     {
         string fresh = Fresh.Start();
         Data = data ?? fresh;
@@ -27,7 +27,7 @@ class Play
             PlayerPrefs.SetString(pair.Split('=')[0], pair.Split('=')[1]);
         }
         PlayerPrefs.Save();
-        Session = new Session(Data, size, lang);
+        Session = new Session(Data, "480x320", lang);
         Do("press play");
     }
 

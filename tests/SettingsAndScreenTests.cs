@@ -162,11 +162,12 @@ public class SettingsAndScreenTests
         }
         Assert.True(played.Count >= 4, "tracks played: " + played.Count);
 
-        Debug.LogError("a test error");
-        Assert.Contains("a test error", File.ReadAllText(Path.Combine(play.Data, "log.txt")));
-
         SpeedHackDetector detector = Scenes.Find("SpeedHackDetector").GetComponent<SpeedHackDetector>();
         ((System.Action)typeof(SpeedHackDetector).GetField("onDetection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(detector))();
         Assert.True(PlayerLoop.QuitRequested);
+
+        // A script's exception reaches the game's log: a save on location 0 has no enemy stats.
+        play = new Play(save: "CurrentLocation=0");
+        Assert.Contains("IndexOutOfRangeException", File.ReadAllText(Path.Combine(play.Data, "log.txt")));
     }
 }

@@ -27,6 +27,10 @@ public class StartTests
         play.Do("wait 1.5");
         Assert.Equal("10 HP", play.Label("Text_EnemyHp"));
         play.Do("press buy2");
+        Assert.Equal("0", play.Label("Text_Gold"));
+        Assert.Equal("54", play.Label("Text_Cost_2"));
+        Assert.Equal("Dps: 5", play.Label("TextUnit_Dps_2"));
+        Assert.Equal("Dps: 5", play.Label("Text_Dps"));
         play.Do("wait 1.5");
         Assert.Equal("3 HP", play.Label("Text_EnemyHp"));
         play.NoErrors();

@@ -20,19 +20,11 @@ public class TurretTests
         Assert.Equal("6", play.Label("Text_Cost_1"));
         Assert.Equal("click damage: 2", play.Label("Text_Damage_Click"));
 
-        while ((double)Game_Statistic.Gold < 50) play.Kill();
-        gold = Game_Statistic.Gold;
-        play.Do("press buy2");
-        Assert.Equal(gold - 50, (double)Game_Statistic.Gold);
-        Assert.Equal("54", play.Label("Text_Cost_2"));
-        Assert.Equal("Dps: 5", play.Label("TextUnit_Dps_2"));
-        Assert.Equal("Dps: 5", play.Label("Text_Dps"));
-
         // Short of gold, a press changes nothing.
         gold = Game_Statistic.Gold;
-        play.Do("press buy2");
+        play.Do("press buy1");
         Assert.Equal(gold, (double)Game_Statistic.Gold);
-        Assert.Equal("Lvl. 1", play.Label("TextUnitLevel_2"));
+        Assert.Equal("Lvl. 1", play.Label("TextUnitLevel_1"));
         play.NoErrors();
     }
 
