@@ -109,7 +109,7 @@ public class Control : MonoBehaviour {
 		{
 			if(Input.GetTouch(i).phase.Equals(TouchPhase.Began))
 			{
-				Ray ray = MainCamera.camera.ScreenPointToRay(Input.mousePosition);
+				Ray ray = MainCamera.camera.ScreenPointToRay(Input.GetTouch(i).position);
 				// Only the first fingerTouch simultaneous touches can hit; later touch indices are
 				// ignored.
 				if(i < Game_Statistic.fingerTouch)

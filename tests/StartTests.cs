@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -11,6 +12,11 @@ public class StartTests
 
         play.Do("tap 4");
         Assert.Equal("6 HP", play.Label("Text_EnemyHp"));
+        // Two fingers in one step: the first lands on the enemy, the second beside it.
+        Input.TouchScreen(play.Control.Button.transform.position);
+        Input.TouchScreen(Vector3.zero);
+        play.Do("wait 0.02");
+        Assert.Equal("5 HP", play.Label("Text_EnemyHp"));
         play.Kill();
 
         Assert.Equal("1", play.Label("Text_Gold"));

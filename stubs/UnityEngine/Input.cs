@@ -11,6 +11,7 @@ namespace UnityEngine
     public struct Touch
     {
         public TouchPhase phase;
+        public Vector2 position;
     }
 
     public static class Input
@@ -18,7 +19,6 @@ namespace UnityEngine
         static readonly List<Touch> touches = new List<Touch>();
         static readonly List<KeyCode> keysUp = new List<KeyCode>();
 
-        public static Vector3 mousePosition;
         public static int touchCount { get { return touches.Count; } }
 
         public static Touch GetTouch(int index)
@@ -34,8 +34,7 @@ namespace UnityEngine
         /// <summary>The host's finger touches the screen at a point during the next step.</summary>
         public static void TouchScreen(Vector3 point)
         {
-            mousePosition = point;
-            touches.Add(new Touch { phase = TouchPhase.Began });
+            touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(point.x, point.y) });
         }
 
         /// <summary>The host's key is released during the next step.</summary>
