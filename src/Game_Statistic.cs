@@ -1654,6 +1654,7 @@ public class Game_Statistic : MonoBehaviour
         LocationComplete = 0;
         CurrentLocation = 1;
         Talant_Cost_Slot = 1;
+        ObscuredPrefs.SetInt("Talant_Cost_Slot", 1);
 
         TotalRestart++;
 

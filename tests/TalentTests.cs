@@ -111,6 +111,8 @@ public class TalentTests
         Assert.False(Game_Statistic.CanRestart);
         Assert.Equal("16", play.Label("Text_Crystal"));
         Assert.Equal("1", play.Label("Talant_Level_13"));
+        play.Do("press talent2");
+        Assert.Equal("1", play.Label("Talant_Panel_Cost"));
         Assert.Equal("Lvl. 0", play.Label("TextUnitLevel_2"));
         Assert.Equal(1, (int)Game_Statistic.TotalRestart);
         play.NoErrors();
