@@ -938,11 +938,11 @@ public class Units : MonoBehaviour {
                 * Game_Statistic.Talant_12_number * (BlessPercent / 100 + 1) *  Game_Statistic.Skill_6_Effect * Game_Statistic.Skill_2_Effect); 
   
 
-            // One factor per milestone reached: x4 each, except the 33rd and 65th milestones (i =
-            // 32 and 64, levels 1000 and 2000), which give x10. Example: Higher_level 3 gives x64.
+            // One factor per milestone reached: x4 each, except the milestones at levels 1000, 2000,
+            // 3000 and 4000 (i = 32, 72, 112 and 152), which give x10. Example: Higher_level 3 gives x64.
             for (int i = 0; i < Higher_level; i++)
             {
-                if (i != 32 && i != 64) 
+                if (i != 32 && i != 72 && i != 112 && i != 152) 
                 {
                     TotalUnitDps = TotalUnitDps * 4;
                     TotalUnitDpsNext *= 4;

@@ -78,6 +78,16 @@ public class TurretTests
         play.Do("press unit2");
         Assert.Equal("damage at 225 level", play.Label("DPS_Restart_Level_Number"));
         play.NoErrors();
+
+        // The milestone at level 2000 gives the x10 its hint announces (the one at 1000 gave x10 too).
+        play = new Play(save: "Gold=1e300;hide_2=0;Level_Unit_2=1999;Higher_level_2=72");
+        play.Do("press unit2");
+        Assert.Equal("10x", play.Label("DPS_Restart_X_Numberm"));
+        Assert.Equal("damage at 2000 level", play.Label("DPS_Restart_Level_Number"));
+        play.Do("press close_Panel_Info_Unit");
+        double before = Unit(2).TotalUnitDps;
+        play.Do("press buy2");
+        Assert.Equal(before / 1999 * 2000 * 10, (double)Unit(2).TotalUnitDps, 1e-9 * before);
     }
 
     [Fact]
