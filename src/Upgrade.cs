@@ -67,7 +67,7 @@ public class Upgrade : MonoBehaviour {
         Text_info.text = current_text_info;
 
         // The cost is rounded up to whole gold, so "1500.2" costs 1501.
-        Cost = Math.Ceiling(Convert.ToDouble(upgrade_cost_));
+        Cost = Math.Ceiling(Convert.ToDouble(upgrade_cost_, System.Globalization.CultureInfo.InvariantCulture));
         Upgrade_Cost.text = DoubleToText.CheckNumber(Cost);
 
         if ((bool)this.alreadyBuy == false) {
