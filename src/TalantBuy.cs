@@ -96,8 +96,8 @@ public class TalantBuy : MonoBehaviour {
 			Game_Statistic.UsedCrystal+=Game_Statistic.Talant_Cost_Slot;
 			int int_Crystal=Game_Statistic.Crystal;
 			CrystalValue.text=""+string.Format("{0:#,###0}", int_Crystal);
-			// The price is doubled before it is saved and before the green/red check below, so
-			// both use the price of the next slot.
+			// The slot price is doubled for the next slot before it is saved; the green/red check
+			// below uses this talent's upgrade price, which the button now offers.
 			Game_Statistic.Talant_Cost_Slot=Game_Statistic.Talant_Cost_Slot*2;
 			ObscuredPrefs.SetInt("Talant_Cost_Slot",Game_Statistic.Talant_Cost_Slot);
 			ObscuredPrefs.SetInt("Crystal",Game_Statistic.Crystal);
@@ -113,7 +113,7 @@ public class TalantBuy : MonoBehaviour {
 				CrystalNumber=0;
 			}
 			
-			if(Game_Statistic.Crystal>=Game_Statistic.Talant_Cost_Slot){
+			if(Game_Statistic.Crystal>=Father.TotalCost){
 				Father.Text_Open.color=Color.green;
 			}
 			else{
