@@ -23,10 +23,6 @@ public class Enemy : MonoBehaviour
     public UILabel TextRewardForBoss;
     public Animator anim;
 
-    public Enemy()
-    {
-    }
-
     public void SelectMonster()
     {
         if (Settings.Switch_Monster)
@@ -37,7 +33,7 @@ public class Enemy : MonoBehaviour
         {
             this.anim.enabled = false;
         }
-        Control.animEnemy = base.GetComponent<Animator>();
+        Control.animEnemy = GetComponent<Animator>();
         // Tables are zero-based while CurrentLocation starts at 1, so location 1 reads index 0;
         // location 0 or above 2200 would throw.
         this.MaxHP = Convert.ToDouble((string) EnemyStat.HP[Game_Statistic.CurrentLocation - 1]);
@@ -70,7 +66,7 @@ public class Enemy : MonoBehaviour
                 {
                     // Truncated to an int before scaling and floored after; e.g. 3 bosses with
                     // talent 1.5 gives 4 stars.
-                    this.RewardBoss = Math.Floor((double) ((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number));
+                    this.RewardBoss = Math.Floor((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number);
                     if (Localization.language == "Russian")
                     {
                         this.TextRewardForBoss.text = this.RewardBoss + " звёзд";
@@ -92,11 +88,11 @@ public class Enemy : MonoBehaviour
                 // stars. Rolling only once keeps a reload from re-rolling.
                 if (ObscuredPrefs.GetInt("Boss_Crystal_lvl_" + Game_Statistic.CurrentLocation, 0) == 0)
                 {
-                    float num = UnityEngine.Random.Range(0f, 100f);
+                    float roll = UnityEngine.Random.Range(0f, 100f);
                     // Base 25 percent chance, raised by Talant_17_number points.
-                    if (num < 25f + (float)Game_Statistic.Talant_17_number)
+                    if (roll < 25f + (float)Game_Statistic.Talant_17_number)
                     {
-                        this.RewardBoss = Math.Floor((double) ((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number));
+                        this.RewardBoss = Math.Floor((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number);
                         if (Localization.language == "Russian")
                         {
                             this.TextRewardForBoss.text = this.RewardBoss + " звёзд";
@@ -116,7 +112,7 @@ public class Enemy : MonoBehaviour
                 }
                 else if (ObscuredPrefs.GetInt("Boss_Crystal_lvl_" + Game_Statistic.CurrentLocation, 0) == 1)
                 {
-                    this.RewardBoss = Math.Floor((double) ((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number));
+                    this.RewardBoss = Math.Floor((int) Game_Statistic.NumberOfBoss * (float) Game_Statistic.Talant_3_number);
                     if (Localization.language == "Russian")
                     {
                         this.TextRewardForBoss.text = this.RewardBoss + " звёзд";

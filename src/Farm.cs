@@ -5,10 +5,6 @@ public class Farm : MonoBehaviour
 {
     public UISprite FarmSprite;
 
-    public Farm()
-    {
-    }
-
     private void OnClick()
     {
         this.SwitchFarmMode();

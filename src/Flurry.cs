@@ -5,10 +5,6 @@ public class Flurry : MonoBehaviour
 {
     public static int id_flurry;
 
-    public Flurry()
-    {
-    }
-
     private void Awake()
     {
         id_flurry = ObscuredPrefs.GetInt("ID_FLURRY", 0);
@@ -16,9 +12,8 @@ public class Flurry : MonoBehaviour
         if (id_flurry == 0)
         {
             // Lower bound 1 keeps the id from being zero; the int upper bound is exclusive.
-            int num = UnityEngine.Random.Range(1, 0x7fffffff);
-            id_flurry = num;
-            ObscuredPrefs.SetInt("ID_FLURRY", num);
+            id_flurry = UnityEngine.Random.Range(1, int.MaxValue);
+            ObscuredPrefs.SetInt("ID_FLURRY", id_flurry);
         }
     }
 }

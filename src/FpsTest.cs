@@ -7,13 +7,9 @@ public class FpsTest : MonoBehaviour
     private float fps;
     public float updateinterval = 0.5f;
 
-    public FpsTest()
-    {
-    }
-
     private void OnGUI()
     {
-        GUILayout.Label(string.Empty + this.fps.ToString("f2"), new GUILayoutOption[0]);
+        GUILayout.Label(this.fps.ToString("f2"));
     }
 
     private void Start()
@@ -30,7 +26,7 @@ public class FpsTest : MonoBehaviour
         // unaffected by timeScale; e.g. 31 frames in 0.52 s shows 59.62.
         if (realtimeSinceStartup > (this.lastInterval + this.updateinterval))
         {
-            this.fps = ((float) this.frames) / (realtimeSinceStartup - this.lastInterval);
+            this.fps = this.frames / (realtimeSinceStartup - this.lastInterval);
             this.frames = 0;
             this.lastInterval = realtimeSinceStartup;
         }
