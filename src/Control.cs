@@ -634,28 +634,28 @@ public class Control : MonoBehaviour {
 		}
 		// One background per ten locations: 1–10 use 0, 11–20 use 1, since exact multiples of ten
 		// step back by one.
-		int NumbeBack = (Game_Statistic.CurrentLocation / 10);
+		int NumberBack = (Game_Statistic.CurrentLocation / 10);
 		
 		if (Game_Statistic.CurrentLocation % 10 == 0) {
-			NumbeBack--;
+			NumberBack--;
 		}
-		int i = NumbeBack;
+		int i = NumberBack;
 			// Wraps past the end of Background, e.g. with 8 backgrounds location 95 gives 9, then
 			// 1.
 			while(i > Background.Length)
 			{
-				NumbeBack = i = i - Background.Length;
+				NumberBack = i = i - Background.Length;
 			}
 		
 		// Any index outside 0..7 falls back to the first background.
-		if (NumbeBack < 0 || NumbeBack > 7) {
-			NumbeBack = 0;
+		if (NumberBack < 0 || NumberBack > 7) {
+			NumberBack = 0;
 		}
 		// Swaps only on change, so calling this repeatedly does not re-toggle objects.
-		if (CurrentBackground.gameObject != Background[NumbeBack].gameObject) {
+		if (CurrentBackground.gameObject != Background[NumberBack].gameObject) {
 			NGUITools.SetActive (CurrentBackground, false);
-			NGUITools.SetActive (Background [NumbeBack], true);
-			CurrentBackground = Background [NumbeBack];
+			NGUITools.SetActive (Background [NumberBack], true);
+			CurrentBackground = Background [NumberBack];
 		}
 	}
 

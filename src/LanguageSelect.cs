@@ -16,12 +16,12 @@ public class LanguageSelect : MonoBehaviour
 				  Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().AllUnits[1]);
           Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().Unit_1.gameObject);
            // The language was just set, so only the Russian branch below can run here.
-           int uexpty = Game_Statistic.Earned_Crystal;
+           int EarnCrystal = Game_Statistic.Earned_Crystal;
         if (Localization.language == "Russian"){
-            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", uexpty) + " кристаллов";
+            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", EarnCrystal) + " кристаллов";
         }
         else{
-            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", uexpty) + " crystals";
+            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", EarnCrystal) + " crystals";
         }
 	}
 	
@@ -35,12 +35,12 @@ public class LanguageSelect : MonoBehaviour
 				  Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().AllUnits[1]);
           Game_Statistic.Camera.GetComponent<Game_Statistic>().DpsCheck(Game_Statistic.Camera.GetComponent<Game_Statistic>().Unit_1.gameObject);
            // The language was just set to English, so only the English branch below can run here.
-           int uexpty = Game_Statistic.Earned_Crystal;
+           int EarnCrystal = Game_Statistic.Earned_Crystal;
         if (Localization.language == "Russian"){
-            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", uexpty) + " кристаллов";
+            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", EarnCrystal) + " кристаллов";
         }
         else{
-            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", uexpty) + " crystals";
+            Game_Statistic.Camera.GetComponent<Game_Statistic>().Restart_text_crystal.text = "" + string.Format("{0:#,###0}", EarnCrystal) + " crystals";
         }
 	}	
 }

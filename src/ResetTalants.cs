@@ -22,8 +22,8 @@ public class ResetTalants : MonoBehaviour
         Game_Statistic.Crystal += (int)Game_Statistic.UsedCrystal;
         Game_Statistic.UsedCrystal = 0;
 
-        int uexpty = Game_Statistic.Crystal;
-        CrystalValue.text = "" + string.Format("{0:#,###0}", uexpty);
+        int Crystals = Game_Statistic.Crystal;
+        CrystalValue.text = "" + string.Format("{0:#,###0}", Crystals);
 
         ObscuredPrefs.SetInt("Crystal", Game_Statistic.Crystal);
         ObscuredPrefs.SetInt("UsedCrystal", 0);

@@ -158,19 +158,19 @@ public class Talants : MonoBehaviour {
 	public void CheckCost () {
 
 
-		int CurretnLevel = Level;
+		int CurrentLevel = Level;
 		switch (Number){
-		case 1 :	TotalCost = CurretnLevel + 1; // 5%
+		case 1 :	TotalCost = CurrentLevel + 1; // 5%
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_1_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_1_number+0.05f - 1)*100)) + "%";
 		break;
-		case 2 :	TotalCost = CurretnLevel + 1; // 20%
+		case 2 :	TotalCost = CurrentLevel + 1; // 20%
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_2_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_2_number+0.2f - 1)*100)) + "%";
 		break;
 		// This price is level × 5, so at level 0 it is 0. Only learned slots use this price,
 		// because OpenPanel shows the slot price for level 0.
-		case 3 :	TotalCost = CurretnLevel * 5; // 5%, 4%, 3%
+		case 3 :	TotalCost = CurrentLevel * 5; // 5%, 4%, 3%
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_3_number - 1)*100)) + "%";
 			// The step per level shrinks as the multiplier grows: +5% below 2.0, +4% up to 2.8,
 			// then +3%.
@@ -182,21 +182,21 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_3_number+0.03f - 1)*100)) + "%";
 			}
 		break;
-		case 4 :	TotalCost = CurretnLevel + 1;
+		case 4 :	TotalCost = CurrentLevel + 1;
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_4_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_4_number+0.2f - 1)*100)) + "%";
 		break;
-		case 5 :	TotalCost = CurretnLevel + 1; // 50%
+		case 5 :	TotalCost = CurrentLevel + 1; // 50%
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_5_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_5_number+0.5f - 1)*100)) + "%";
 		break;
-		case 6 :	TotalCost = CurretnLevel + 1; // 25%
+		case 6 :	TotalCost = CurrentLevel + 1; // 25%
 			// This value is already a percent and is printed unrounded, so fractions such as 0.25
 			// appear as they are.
 			Text_CurrentLevelPercent.text = "+" + Game_Statistic.Talant_6_number + "%";
 			Text_NextLevelPercent.text = "+" + (Game_Statistic.Talant_6_number+0.25f) + "%";
 		break;
-		case 7 :	TotalCost = CurretnLevel * 5; //5 секунд
+		case 7 :	TotalCost = CurrentLevel * 5; //5 секунд
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_7_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_7_number+5) + " секунд.";
@@ -205,22 +205,22 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_7_number+5) + " seconds.";
 			}
 		break;
-		case 8 :	TotalCost = CurretnLevel + 1; // 2%
+		case 8 :	TotalCost = CurrentLevel + 1; // 2%
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_8_number) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_8_number+2) + "%";
 		break;
-		case 9 :	TotalCost = CurretnLevel + 1; // 2%
+		case 9 :	TotalCost = CurrentLevel + 1; // 2%
 			// A reduction: the multiplier drops by 0.02 per level, so 0.9 shows as "-10%" and the
 			// next level as "-12%", with no "+" prefix.
 			Text_CurrentLevelPercent.text = System.Math.Round((Game_Statistic.Talant_9_number - 1)*100) + "%";
 			Text_NextLevelPercent.text = System.Math.Round((Game_Statistic.Talant_9_number-0.02f - 1)*100) + "%";
 		break;
-		case 10 :	TotalCost = CurretnLevel + 1; // 0.2%
+		case 10 :	TotalCost = CurrentLevel + 1; // 0.2%
 			// "#.#" prints at most one decimal and no leading zero, so 0.2 shows as ".2".
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#.#}",(float)Game_Statistic.Talant_10_number) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#.#}",Game_Statistic.Talant_10_number+0.2f) + "%";
 		break;
-		case 11 :	TotalCost = CurretnLevel + 1;
+		case 11 :	TotalCost = CurrentLevel + 1;
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_11_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_11_number+0.2f - 1)*100)) + "%";
 		break;
@@ -230,7 +230,7 @@ public class Talants : MonoBehaviour {
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_12_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_12_number+0.1f - 1)*100)) + "%";
 		break;
-		case 13 :	TotalCost = CurretnLevel * 5; // 512 gold
+		case 13 :	TotalCost = CurrentLevel * 5; // 512 gold
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",(int) Game_Statistic.Talant_13_number) + " золота.";
 				// The first level grants a fixed 512 gold. Each later level shows five times the
@@ -252,7 +252,7 @@ public class Talants : MonoBehaviour {
 			}
 		break;
 		// The price grows by 10 per level: level 0 costs 10, level 3 costs 40.
-		case 14 :	TotalCost = (CurretnLevel + 1) * 10;
+		case 14 :	TotalCost = (CurrentLevel + 1) * 10;
 			if (Localization.language == "Russian") {
 				// The number shown is the stored count minus 10. Each level lowers it by one.
 				Text_CurrentLevelPercent.text = (Game_Statistic.Talant_14_number - 10) + " монстров.";
@@ -262,23 +262,23 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = (Game_Statistic.Talant_14_number-1 - 10) + " monsters.";
 			}
 		break;
-		case 15 :	TotalCost = CurretnLevel + 1;
+		case 15 :	TotalCost = CurrentLevel + 1;
 			Text_CurrentLevelPercent.text = System.Math.Round((Game_Statistic.Talant_15_number - 1)*100) + "%";
 			Text_NextLevelPercent.text = System.Math.Round((Game_Statistic.Talant_15_number-0.02f - 1)*100) + "%";
 		break;
-		case 16 :	TotalCost = CurretnLevel + 1;
+		case 16 :	TotalCost = CurrentLevel + 1;
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_16_number - 1)*100)) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",System.Math.Round((Game_Statistic.Talant_16_number+0.15f - 1)*100)) + "%";
 		break;
-		case 17 :	TotalCost = CurretnLevel * 5;
+		case 17 :	TotalCost = CurrentLevel * 5;
 			Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_17_number) + "%";
 			Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_17_number+1) + "%";
 		break;
-		case 18 :	TotalCost = CurretnLevel + 1;
+		case 18 :	TotalCost = CurrentLevel + 1;
 			Text_CurrentLevelPercent.text = System.Math.Round((Game_Statistic.Talant_18_number - 1)*100) + "%";
 			Text_NextLevelPercent.text = System.Math.Round((Game_Statistic.Talant_18_number-0.05f - 1)*100) + "%";
 		break;
-		case 19 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 19 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_19_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_19_number + 2) + " секунд.";
@@ -287,7 +287,7 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_19_number + 2) + " seconds.";
 			}
 		break;
-		case 20 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 20 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_20_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_20_number + 2) + " секунд.";
@@ -296,7 +296,7 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_20_number + 2) + " seconds.";
 			}
 		break;
-		case 21 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 21 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_21_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_21_number + 2) + " секунд.";
@@ -305,7 +305,7 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_21_number + 2) + " seconds.";
 			}
 		break;
-		case 22 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 22 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_22_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_22_number + 2) + " секунд.";
@@ -314,7 +314,7 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_22_number + 2) + " seconds.";
 			}
 		break;
-		case 23 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 23 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_23_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_23_number + 2) + " секунд.";
@@ -323,7 +323,7 @@ public class Talants : MonoBehaviour {
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_23_number + 2) + " seconds.";
 			}
 		break;
-		case 24 :	TotalCost = CurretnLevel + 1; // 2 сек.
+		case 24 :	TotalCost = CurrentLevel + 1; // 2 сек.
 			if (Localization.language == "Russian") {
 				Text_CurrentLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_24_number) + " секунд.";
 				Text_NextLevelPercent.text = "+" + string.Format("{0:#,###0}",Game_Statistic.Talant_24_number + 2) + " секунд.";
