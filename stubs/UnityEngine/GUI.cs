@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's immediate-mode GUI: GUI, GUILayout, GUISkin, GUIStyle,
-// GUIStyleState and GUILayoutOption. Nothing is drawn; the texts drawn in a step are kept for the host.
+// and GUIStyleState. Nothing is drawn; the texts drawn in a step are kept for the host.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,10 +28,6 @@ namespace UnityEngine
         public GUIStyle label = new GUIStyle();
     }
 
-    public class GUILayoutOption
-    {
-    }
-
     public static class GUI
     {
         internal static readonly List<string> drawn = new List<string>();
@@ -49,7 +45,7 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        public static void Label(string text, params GUILayoutOption[] options)
+        public static void Label(string text)
         {
             GUI.drawn.Add(text);
         }
